@@ -7,6 +7,7 @@ namespace VelreVik
     public partial class frmPrint : Form
     {
         public string m_strToPrint = "";
+        private string m_strNote = "";
         private frmErrorHandler m_oErrorHdlr;
         //-- main constructor
         public frmPrint(string strPrint)
@@ -14,6 +15,7 @@ namespace VelreVik
             InitializeComponent();
             //
             m_strToPrint = strPrint;
+            m_strNote = strPrint;
             // The parameterless constructor opens no log file; it is used only for message boxes.
             m_oErrorHdlr = new frmErrorHandler();
         }
@@ -37,8 +39,11 @@ namespace VelreVik
                 // the next page.
                 this.m_strToPrint = this.m_strToPrint.Substring(x);
         
-                // True makes PrintPage fire again for another page.
+                // True makes PrintPage fire again for another page; after the last one the whole note is
+                // there again for the next run, as the preview and the printer each print it.
                 e.HasMorePages = (this.m_strToPrint.Length > 0);
+                if (!e.HasMorePages)
+                    this.m_strToPrint = this.m_strNote;
 
             }
             catch (System.Exception ex)
@@ -47,12 +52,31 @@ namespace VelreVik
             }
         }
 
+        //-- Mono's preview dialog leaves the Print button, the first on its tool bar, without work: it prints here
+        private void printToolBar_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
+        {
+            try
+            {
+                if (((ToolBar)sender).Buttons.IndexOf(e.Button) == 0)
+                {
+                    this.printDocument1.PrintController = new StandardPrintController();
+                    this.printDocument1.Print();
+                }
+            }
+            catch (System.Exception ex)
+            {
+                this.m_oErrorHdlr.ShowMessage("Error 203: Printing note failed." + ex.Message, 2);
+            }
+        }
 
         public void PrintNote()
         {
             try
             {
                  this.printPreviewControl1.Document = this.printDocument1;
+                 foreach (Control oControl in this.printPreviewDialog1.Controls)
+                     if (oControl is ToolBar)
+                         ((ToolBar)oControl).ButtonClick += new ToolBarButtonClickEventHandler(this.printToolBar_ButtonClick);
                  this.printPreviewDialog1.ShowDialog();
             }
             catch (System.Exception ex)

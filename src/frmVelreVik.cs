@@ -274,8 +274,8 @@ namespace VelreVik
 
 
                 dgvwNotes.AutoGenerateColumns = false;
-                dgvwNotes.DataMember = "note";
                 dgvwNotes.DataSource = VelreVikDataSet;
+                dgvwNotes.DataMember = "note"; // after DataSource: Mono fills no cells the other way round
 
                 dgvwNotes.AutoResizeColumns();
 
@@ -303,7 +303,7 @@ namespace VelreVik
                 if (dgvwNotes.SelectedRows[0].Cells["colID"].Value == null)
                     return;
 
-                if(MessageBox.Show("Are you sure you want to delete the note -" + txtCaption.Text + "?", "Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+                if(MessageBox.Show("Are you sure you want to delete the note -" + dgvwNotes.SelectedRows[0].Cells["colCaption"].Value + "?", "Confirm", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
                 {
                     this.Cursor = Cursors.WaitCursor;
                     GetNote(dgvwNotes.SelectedRows[0].Cells["colID"].Value.ToString());
@@ -447,15 +447,15 @@ namespace VelreVik
         private void notifyIcon1_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             SetMasterKey();
-            notifyIcon1.Visible = false;
             this.Show();
             WindowState = FormWindowState.Normal;
+            notifyIcon1.Visible = false;
         }
 
         private void frmVelreVik_Resize(object sender, EventArgs e)
         {
             
-                if(WindowState == FormWindowState.Minimized)
+                if(WindowState == FormWindowState.Minimized && !notifyIcon1.Visible) // Mono raises Resize, still minimized, when Show brings the form back from the tray
                 { 
                     notifyIcon1.Visible = true; //show tray icon
                     notifyIcon1.ShowBalloonTip(400);
