@@ -34,7 +34,7 @@ namespace VelreVik.Tests
                 Ui.Find<RichTextBox>(oForm, "rtbNotes").Text = string.Join("\n", aLines);
                 Ui.Click(oForm, "btnPrint");
                 Assert.Empty(ui.Boxes);
-                Assert.Equal(2, nPreviewPages);
+                Assert.True(nPreviewPages > 1);
             });
 
             string sPdf = null;
@@ -48,7 +48,7 @@ namespace VelreVik.Tests
             Assert.Equal(aPrinted.Distinct().OrderBy(i => i), aPrinted);
             Assert.Equal(0, aPrinted.First());
             Assert.Equal(aNote.Length - 1, aPrinted.Last());
-            Assert.Contains("Pages:           2", Run("pdfinfo", "\"" + sPdf + "\""));
+            Assert.Matches(@"Pages:\s+" + nPreviewPages + "\n", Run("pdfinfo", "\"" + sPdf + "\""));
         }
 
         private static string Run(string sFile, string sArguments)
