@@ -168,7 +168,8 @@ namespace VelreVik
          try
          {
             string sDetails = m_exErrorException.Message + "\r\n";
-            sDetails += m_exErrorException.Data.Values.ToString() + "\r\n";
+            foreach (object oValue in m_exErrorException.Data.Values)
+               sDetails += oValue + "\r\n";
             sDetails += "\r\n";
             return sDetails;
          }

@@ -325,11 +325,11 @@ namespace VelreVik
                     oParentNode.RemoveChild(oNode);
                     
                     m_xmlDoc.Save(m_sXmlPath);
-                }
-                dgvwNotes.Rows.Remove(dgvwNotes.CurrentRow);
-                ClearFields();
+                    dgvwNotes.Rows.Remove(dgvwNotes.CurrentRow);
+                    ClearFields();
 
-                tsbtnRefresh_Click(sender,e);
+                    tsbtnRefresh_Click(sender,e);
+                }
 
                 this.Cursor = Cursors.Default;
             }
@@ -389,7 +389,7 @@ namespace VelreVik
 
                     rtbNotes.Rtf = Decrypt(oNodeItr.Current.Value);
                     txtCaption.Text = oNodeSave.Attributes["caption"].Value;
-                    txtID.Text = oNodeSave.Attributes["id"].Value;
+                    txtID.Text = rtbNotes.TextLength > 0 ? oNodeSave.Attributes["id"].Value : ""; // a note that could not be read is not saved over
                     lblUpdated.Text = "Updated on " + oNodeSave.Attributes["updated"].Value;
                     break;
                 }

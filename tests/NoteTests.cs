@@ -56,6 +56,9 @@ namespace VelreVik.Tests
                 Ui.OpenFromList(oOther, "Bank");
                 Assert.Equal("", Ui.Find<RichTextBox>(oOther, "rtbNotes").Text);
                 Assert.StartsWith("Error: Either a wrong key", Assert.Single(ui.Boxes));
+
+                Ui.Save(oOther, "Bank", "PIN 1234");
+                Assert.Equal(2, Ui.List(oOther).Rows.Count);
             });
         }
 
@@ -132,9 +135,15 @@ namespace VelreVik.Tests
 
                 DataGridView oGrid = Ui.List(oForm);
                 oGrid.CurrentCell = oGrid.Rows[1].Cells["colCaption"];
+                Ui.Find<RichTextBox>(oForm, "rtbNotes").Text = "PIN 4711 unsaved";
+                ui.Answer = "No";
                 Ui.ClickTool(oForm, "tsbtnDelete");
+                Assert.Equal(2, oGrid.Rows.Count);
+                Assert.Equal("PIN 4711 unsaved", Ui.Find<RichTextBox>(oForm, "rtbNotes").Text);
 
-                Assert.Equal(new[] { "Confirm: Are you sure you want to delete the note -Mail?" }, ui.Boxes);
+                ui.Answer = "Yes";
+                Ui.ClickTool(oForm, "tsbtnDelete");
+                Assert.Equal(Enumerable.Repeat("Confirm: Are you sure you want to delete the note -Mail?", 2), ui.Boxes);
                 Assert.DoesNotContain("Mail", File.ReadAllText(ui.XmlPath));
                 Assert.Equal("Bank", Assert.Single(oGrid.Rows.Cast<DataGridViewRow>()).Cells["colCaption"].Value);
             });

@@ -17,7 +17,8 @@ namespace VelreVik.Tests
     {
         public readonly string Home = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "VelreVik-" + Guid.NewGuid())).FullName;
         public readonly Queue<string> Keys = new Queue<string>();   // master keys to type, in order; null clicks Cancel
-        public readonly List<string> Boxes = new List<string>();    // "Caption: message" of each message box, answered Yes or OK
+        public readonly List<string> Boxes = new List<string>();    // "Caption: message" of each message box, answered Answer or OK
+        public string Answer = "Yes";                               // the button that answers a Yes/No box
         public Action<Form> OnDialog = oForm => oForm.Close();       // any other modal form
         private readonly HashSet<Form> m_oHandled = new HashSet<Form>();
 
@@ -137,7 +138,7 @@ namespace VelreVik.Tests
             {
                 Boxes.Add(oDialog.Text + ": " + Field(oDialog, "msgbox_text"));
                 Button[] aButtons = oDialog.Controls.OfType<Button>().ToArray();
-                (aButtons.FirstOrDefault(b => b.Text == "Yes") ?? aButtons.First(b => b.Text == "OK")).PerformClick();
+                (aButtons.FirstOrDefault(b => b.Text == Answer) ?? aButtons.First(b => b.Text == "OK")).PerformClick();
             }
             else
                 OnDialog(oDialog);
