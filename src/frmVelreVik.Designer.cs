@@ -47,7 +47,7 @@ namespace VelreVik
             this.tsNoteList = new System.Windows.Forms.ToolStrip();
             this.tsbtnRefresh = new System.Windows.Forms.ToolStripButton();
             this.tsbtnDelete = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
+            this.tsbtnHelp = new System.Windows.Forms.ToolStripButton();
             this.dgvwNotes = new System.Windows.Forms.DataGridView();
             this.colID = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.colCaption = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -241,7 +241,7 @@ namespace VelreVik
             this.tsNoteList.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsbtnRefresh,
             this.tsbtnDelete,
-            this.toolStripButton1});
+            this.tsbtnHelp});
             this.tsNoteList.Location = new System.Drawing.Point(3, 3);
             this.tsNoteList.Name = "tsNoteList";
             this.tsNoteList.Size = new System.Drawing.Size(669, 25);
@@ -265,15 +265,15 @@ namespace VelreVik
             this.tsbtnDelete.Text = "Delete";
             this.tsbtnDelete.Click += new System.EventHandler(this.tsbtnDelete_Click);
             // 
-            // toolStripButton1
+            // tsbtnHelp
             // 
-            this.toolStripButton1.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
-            this.toolStripButton1.Image = global::VelreVik.Properties.Resources.Actions_help_about_icon;
-            this.toolStripButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripButton1.Name = "toolStripButton1";
-            this.toolStripButton1.Size = new System.Drawing.Size(48, 22);
-            this.toolStripButton1.Text = "Help";
-            this.toolStripButton1.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.tsbtnHelp.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
+            this.tsbtnHelp.Image = global::VelreVik.Properties.Resources.Actions_help_about_icon;
+            this.tsbtnHelp.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsbtnHelp.Name = "tsbtnHelp";
+            this.tsbtnHelp.Size = new System.Drawing.Size(48, 22);
+            this.tsbtnHelp.Text = "Help";
+            this.tsbtnHelp.Click += new System.EventHandler(this.tsbtnHelp_Click);
             // 
             // dgvwNotes
             // 
@@ -385,7 +385,7 @@ namespace VelreVik
         private System.Windows.Forms.Label lblUpdated;
         private System.Windows.Forms.Button btnPrint;
         private System.Windows.Forms.NotifyIcon notifyIcon1;
-        private System.Windows.Forms.ToolStripButton toolStripButton1;
+        private System.Windows.Forms.ToolStripButton tsbtnHelp;
 
     }
 

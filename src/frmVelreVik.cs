@@ -465,7 +465,7 @@ namespace VelreVik
         }
 
 
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void tsbtnHelp_Click(object sender, EventArgs e)
         {
             string sHelp= "";
 

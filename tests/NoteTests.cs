@@ -174,7 +174,7 @@ namespace VelreVik.Tests
         {
             Ui.Run(ui =>
             {
-                Ui.ClickTool(ui.Open("key"), "toolStripButton1");
+                Ui.ClickTool(ui.Open("key"), "tsbtnHelp");
                 Assert.StartsWith("Information: ", Assert.Single(ui.Boxes));
                 Assert.Contains("masterkey", ui.Boxes[0]);
             });
